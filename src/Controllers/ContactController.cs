@@ -1,0 +1,30 @@
+using MRDBmvc.Models;
+using System.Web;
+using System.Web.Mvc;
+using System.Web.UI;
+using System.Data.SqlClient;
+using System.Net.Mail;
+
+namespace MRDBmvc.Controllers
+{
+    public class ContactController : Controller
+    {
+        private IAPP2 repo2;
+        public ContactController(IAPP2 o2)
+        {
+            repo2 = o2;
+        }
+
+        [HttpPost]
+        public ActionResult SubmitContact(contacttable std)
+        {
+            repo2.saveContact(std);
+            return RedirectToAction("contact", "Contact");
+        }
+
+        public ViewResult contact()
+        {
+            return View();
+        }
+    }
+}

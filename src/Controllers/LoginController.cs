@@ -1,0 +1,35 @@
+using MRDBmvc.Models;
+using System.Web;
+using System.Web.Mvc;
+using System.Web.UI;
+using System.Data.SqlClient;
+using System.Net.Mail;
+using System.Web.Security;
+
+namespace MRDBmvc.Controllers
+{
+    public class LoginController : Controller
+    {
+        private IAPP1 repo1;
+        public LoginController(IAPP1 o1)
+        {
+            repo1 = o1;
+        }
+
+        [HttpPost]
+        public ActionResult login(registertable std)
+        {
+            int a = repo1.saveLogin(std);
+            if (a == 1)
+            {
+                Session["key"] = std.username;
+                if (Session["key"] != null)
+                {
+                    return RedirectToAction("reg", "Reg");
+                }
+            }
+            return RedirectToAction("logerror", "Logerror");
+        }
+
+    }
+}

@@ -1,0 +1,48 @@
+using MRDBmvc.Models;
+using PagedList;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net.Mail;
+using System.Web;
+using System.Web.UI;
+using System.Web.Mvc;
+
+namespace MRDBmvc.Controllers
+{
+    public class MembersController : Controller
+    {
+        private IAPP3 repo3;
+        public MembersController(IAPP3 o3)
+        {
+            repo3 = o3;
+        }
+
+
+        [HttpGet]
+        public ActionResult members(song std, int? page)
+        {
+            List<MRDBmvc.Models.song> song = repo3.search(std);
+            if (song.Count() > 0)
+            {
+
+                List<MRDBmvc.Models.song> list = song.ToList();
+                return View(list.ToPagedList(page ?? 1, 3));
+
+            }
+            return RedirectToAction("noresults", "Noresults");
+        }
+
+        public JsonResult GetLikes(string song)
+        {
+            string x = repo3.save2(song);
+            return Json(x, JsonRequestBehavior.AllowGet);
+        }
+
+        public JsonResult GetDislikes(string song)
+        {
+            string y = repo3.save3(song);
+            return Json(y, JsonRequestBehavior.AllowGet);
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using MRDBmvc.Models;
+using System.Web;
+using System.Web.Mvc;
+using System.Web.UI;
+using System.Data.SqlClient;
+using System.Net.Mail;
+
+namespace MRDBmvc.Controllers
+{
+    public class NoresultsController : Controller
+    {
+        public ActionResult noresults()
+        {
+            return View();
+        }
+
+    }
+}

@@ -1,0 +1,18 @@
+using MRDBmvc.Models;
+using System.Web;
+
+namespace MRDBmvc.Models
+{
+    public class ContactRepository : IAPP2
+    {
+      public  void saveContact(contacttable std)
+        {
+            using (Database1Entities5 context = new Database1Entities5())
+            {
+                context.contacttables.Add(std);
+                context.SaveChanges();
+                return;
+            }
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using System.Web;
+
+
+namespace MRDBmvc.Models
+{
+    public interface IAPP1
+    {
+        int saveLogin(registertable obj);
+    }
+}

@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+using System.Web;
+
+namespace MRDBmvc.Models
+{
+    public interface IAPP3
+    {
+        List<song> search(song obj);
+        string save2(string x);
+        string save3(string y);
+
+
+    }
+}

@@ -1,0 +1,39 @@
+using System.Linq;
+using System.Web;
+
+namespace MRDBmvc.Models
+{
+    public class LoginRepository : IAPP1
+    {
+
+        public int saveLogin(registertable std)
+        {
+
+            using (Database1Entities14 context = new Database1Entities14())
+            {
+                IQueryable<registertable> query = from y in context.registertables select y;
+                int exists = 0;
+
+                foreach (registertable y in query)
+                {
+
+                    if (std.username == y.username && std.password == y.password)
+                    {
+                        exists = 1;
+                        break;
+                    }
+                    else
+                        exists = 0;
+                }
+                if (exists == 1)
+                {
+                    return 1;
+                }
+                else
+                {
+                    return 0;
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,85 @@
+using System;
+using System.Collections.Generic;
+
+using System.Linq;
+using System.Web;
+
+namespace MRDBmvc.Models
+{
+    public class SongRepository : IAPP3
+    {
+        public List<song> search(song std)
+        {
+
+            using (Database1Entities17 context = new Database1Entities17())
+            {
+                IQueryable<song> query = from x in context.songs where x.name.StartsWith(std.name) || x.artist.StartsWith(std.name) select x;
+                return query.ToList();
+
+            }
+        }
+
+        public string save2(string song)
+        {
+            using (Database1Entities17 context = new Database1Entities17())
+            {
+                IQueryable<MRDBmvc.Models.song> query = from y in context.songs select y;
+                
+                List<MRDBmvc.Models.song> list = query.ToList();
+                string exists = "";
+                string s = "";
+                int i = 0;
+                foreach (MRDBmvc.Models.song y in list)
+                {
+                    if (y.name == song)
+                    {
+                       exists = y.likes;
+                        i = Convert.ToInt32(exists);
+                        i++;
+                       s = i.ToString();
+                        y.likes = s;
+
+                        context.SaveChanges();
+                        break;
+                            
+                    }
+                    
+                }
+
+                return s;
+            }
+        }
+
+
+        public string save3(string song)
+        {
+            using (Database1Entities17 context = new Database1Entities17())
+            {
+                IQueryable<MRDBmvc.Models.song> query = from y in context.songs select y;
+
+                List<MRDBmvc.Models.song> list = query.ToList();
+                string exists = "";
+                string s = "";
+                int i = 0;
+                foreach (MRDBmvc.Models.song y in list)
+                {
+                    if (y.name == song)
+                    {
+                        exists = y.dislikes;
+                        i = Convert.ToInt32(exists);
+                        i++;
+                        s = i.ToString();
+                        y.dislikes = s;
+
+                        context.SaveChanges();
+                        break;
+
+                    }
+
+                }
+
+                return s;
+            }
+        }
+    }
+}

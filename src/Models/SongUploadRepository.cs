@@ -1,0 +1,19 @@
+using MRDBmvc.Models;
+using System.Web;
+
+namespace MRDBmvc.Models
+{
+    public class SongUploadRepository : Iapp4
+    {
+        public void save4(song std)
+        {
+            using (Database1Entities17 context = new Database1Entities17())
+            {
+                context.songs.Add(std);
+                context.SaveChanges();
+                return;
+            }
+
+        }
+    }
+}
