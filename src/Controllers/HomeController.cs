@@ -22,7 +22,7 @@ namespace MRDBmvc.Controllers
         {
             file = Path.GetFileName(file);
             string path = Server.MapPath("~/Songs/" + file);
-            return File("~/Songs/" + file, "audio/mpeg",file);
+            return File(path, "audio/mpeg",file);
         }
 
     }

@@ -46,7 +46,7 @@ namespace MRDBmvc.Controllers
                     }
                     else
                     {
-                        file.SaveAs(Server.MapPath("~\\Songs\\" + fileName));
+                        file.SaveAs(Server.MapPath(path));
                         string[] arr = new string[] { };
                         arr=fileName.Split('.');
                         s1.name = arr[0];
