@@ -32,6 +32,6 @@ http {
 }
 CONF
 trap 'kill $(jobs -p) 2>/dev/null; rm -rf "$RUN"; exit' EXIT INT TERM
-(cd "$SITE" && MONO_IOMAP=all exec fastcgi-mono-server4 /applications=/:"$SITE" /socket=tcp:127.0.0.1:$((PORT + 1))) &
+(cd "$SITE" && exec fastcgi-mono-server4 /applications=/:"$SITE" /socket=tcp:127.0.0.1:$((PORT + 1))) &
 nginx -c "$RUN/nginx.conf" &
 wait
