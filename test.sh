@@ -11,8 +11,8 @@ rm -f "$SITE/App_Data/Database1.db"
 trap 'kill $!; wait; rm -rf "$SITE"' EXIT
 for i in $(seq 120); do curl -sf -o /dev/null $B/ && break; sleep 1; done
 pass=0 fail=0
-check() { if [ "$2" ]; then pass=$((pass + 1)); else fail=$((fail + 1)); echo "FAIL: $1"; fi; }
-has() { grep -qF -- "$2" <<< "$1" && echo yes; }
+check() { if [ "$2" ] && [[ "$2" != *no* ]]; then pass=$((pass + 1)); else fail=$((fail + 1)); echo "FAIL: $1"; fi; }
+has() { grep -qF -- "$2" <<< "$1" && echo yes || echo no; }
 db() { sqlite3 "$SITE/App_Data/Database1.db" "$1"; }
 T=$(mktemp -d)
 head -c 5000 /dev/urandom > "$T/Tune.mp3"; cp "$T/Tune.mp3" "$T/Tango.mp3"; cp "$T/Tune.mp3" "$T/Waltz.mp3"; cp "$T/Tune.mp3" "$T/Trot.mp3"; echo text > "$T/notes.txt"
