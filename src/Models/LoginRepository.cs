@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Web;
+using System.Web.Helpers;
 
 namespace MRDBmvc.Models
 {
@@ -17,7 +18,7 @@ namespace MRDBmvc.Models
                 foreach (registertable y in query)
                 {
 
-                    if (std.username == y.username && std.password == y.password)
+                    if (std.username == y.username && Crypto.VerifyHashedPassword(y.password, std.password ?? ""))
                     {
                         exists = 1;
                         break;

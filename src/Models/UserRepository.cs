@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 using System.Linq;
 using System.Web;
+using System.Web.Helpers;
 
 namespace MRDBmvc.Models
 {
@@ -26,6 +27,7 @@ namespace MRDBmvc.Models
                 }
                 if (exists == 1)
                 {
+                    std.password = Crypto.HashPassword(std.password ?? "");
                     context.registertables.Add(std);
                     context.SaveChanges();
                     return 1;
