@@ -24,10 +24,10 @@ cp "$T/Tune.mp3" "$SITE/Songs/Put.mp3"
 check "J10 download" "$(curl -s -D "$T/h" $B/Home/download?file=Put.mp3 | cmp -s - "$T/Tune.mp3" && grep -q audio/mpeg "$T/h" && echo yes)"
 check "J10 unknown file" "$([ "$(curl -s -o /dev/null -w '%{http_code}' $B/Home/download?file=none.mp3)" != 200 ] && echo yes)"
 
-check "J2 register" "$(has "$(curl -s -d 'username=ann&password=pw' $B/Reg/reg)" 'Welcome, ann')"
+check "J2 register" "$(has "$(curl -s -d 'username=ann&password=pw' $B/Reg/reg)" 'Welcome, ann')$([ "$(db 'select password from registertables')" != pw ] || echo no)"
 check "J2 taken name" "$(has "$(curl -s -i -d 'username=ann&password=x' $B/Reg/reg)" 'Location: /Regerror/regerror')"
 check "J3 username check" "$(has "$(curl -s "$B/Reg/GetStudent?username=ann")" '"Not Available!"')$(has "$(curl -s "$B/Reg/GetStudent?username=bo")" '"Available!"')"
-check "J4 log in" "$(has "$(curl -s -i -d 'username=ann&password=pw' $B/Login/login)" 'Location: /Reg/reg')"
+check "J4 log in" "$(has "$(curl -s -i -c "$T/c" -d 'username=ann&password=pw' $B/Login/login)" 'Location: /Reg/reg')"
 check "J4 wrong password" "$(has "$(curl -s -i -d 'username=ann&password=x' $B/Login/login)" 'Location: /Logerror/logerror')"
 check "J5 log out" "$(has "$(curl -s -i $B/Logout/logout)" 'Location: /Home/Index/#login')"
 
@@ -35,12 +35,13 @@ check "J6 contact form" "$(has "$(curl -s $B/Contact/contact)" 'action="/Contact
 curl -s -d 'name=Ann&email=a@b.c&message=Hello there' $B/Contact/SubmitContact > /dev/null
 check "J6 contact stored" "$(has "$(db 'select name, email, message from contacttables')" 'Ann|a@b.c|Hello there')"
 
-upload() { curl -s -F "file=@$T/$1" -F "ss=$2" $B/Upload/Index; }
+upload() { curl -s -b "$T/c" -F "file=@$T/$1" -F "ss=$2" $B/Upload/Index; }
 check "J9 upload" "$(has "$(upload Tune.mp3 Tom)" 'Song uploaded successfully')"
 upload Tango.mp3 > /dev/null; upload Waltz.mp3 Tim > /dev/null; upload Trot.mp3 > /dev/null
 check "J9 song rows" "$([ "$(db "select name, artist, likes, dislikes from songs where id < 3")" = $'Tune|Tom|0|0\nTango|Not Mentioned|0|0' ] && echo yes)"
 check "J9 only mp3" "$(has "$(upload notes.txt)" 'Only .mp3 extension files are allowed!!')$([ ! -e "$SITE/Songs/notes.txt" ] && echo yes)"
-check "J9 no file" "$(has "$(curl -s -X POST $B/Upload/Index)" 'You have not specified a file.')"
+check "J9 no file" "$(has "$(curl -s -b "$T/c" -X POST $B/Upload/Index)" 'You have not specified a file.')"
+check "J9 needs login" "$(has "$(curl -s -i -F "file=@$T/Tune.mp3" $B/Upload/Index)" 'Location: /Home/Index/#login')"
 
 page1=$(curl -s "$B/Members/members?name=t")
 check "J7 search page 1" "$([ "$(grep -c '<button data-song=.*GetLikes' <<< "$page1")" = 3 ] && has "$page1" 'name=t&amp;page=2')"

@@ -28,6 +28,8 @@ namespace MRDBmvc.Controllers
         [HttpPost]
         public ActionResult Index(HttpPostedFileBase file)
         {
+            if (Session["key"] == null)
+                return Redirect("/Home/Index/#login");
             string s = Request["ss"];
            song s1=new song();
             if (file != null && file.ContentLength > 0)
@@ -49,7 +51,7 @@ namespace MRDBmvc.Controllers
                         file.SaveAs(Server.MapPath(path));
                         string[] arr = new string[] { };
                         arr=fileName.Split('.');
-                        s1.name = arr[0];
+                        s1.name = string.Join(".", arr, 0, arr.Length - 1);
 
                         if (s == null || s == "")
                             s1.artist = "Not Mentioned";
