@@ -62,11 +62,11 @@ namespace MRDBmvc.App_Start
         /// <param name="kernel">The kernel.</param>
         private static void RegisterServices(IKernel kernel)
         {
-            kernel.Bind<IAPP>().To<UserRepository>();
-            kernel.Bind<IAPP1>().To<LoginRepository>();
-            kernel.Bind<IAPP2>().To<ContactRepository>();
-            kernel.Bind<IAPP3>().To<SongRepository>();
-            kernel.Bind<Iapp4>().To<SongUploadRepository>();
+            kernel.Bind<IUserRepository>().To<UserRepository>();
+            kernel.Bind<ILoginRepository>().To<LoginRepository>();
+            kernel.Bind<IContactRepository>().To<ContactRepository>();
+            kernel.Bind<ISongRepository>().To<SongRepository>();
+            kernel.Bind<ISongUploadRepository>().To<SongUploadRepository>();
         }        
     }
 }

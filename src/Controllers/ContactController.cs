@@ -9,8 +9,8 @@ namespace MRDBmvc.Controllers
 {
     public class ContactController : Controller
     {
-        private IAPP2 repo2;
-        public ContactController(IAPP2 o2)
+        private IContactRepository repo2;
+        public ContactController(IContactRepository o2)
         {
             repo2 = o2;
         }

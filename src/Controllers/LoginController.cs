@@ -10,8 +10,8 @@ namespace MRDBmvc.Controllers
 {
     public class LoginController : Controller
     {
-        private IAPP1 repo1;
-        public LoginController(IAPP1 o1)
+        private ILoginRepository repo1;
+        public LoginController(ILoginRepository o1)
         {
             repo1 = o1;
         }

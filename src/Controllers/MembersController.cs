@@ -12,8 +12,8 @@ namespace MRDBmvc.Controllers
 {
     public class MembersController : Controller
     {
-        private IAPP3 repo3;
-        public MembersController(IAPP3 o3)
+        private ISongRepository repo3;
+        public MembersController(ISongRepository o3)
         {
             repo3 = o3;
         }

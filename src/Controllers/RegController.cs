@@ -9,8 +9,8 @@ namespace MRDBmvc.Controllers
 {
     public class RegController : Controller
     {
-        private IAPP repo;
-        public RegController(IAPP i)
+        private IUserRepository repo;
+        public RegController(IUserRepository i)
         {
             repo = i;
         }

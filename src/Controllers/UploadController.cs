@@ -12,8 +12,8 @@ namespace MRDBmvc.Controllers
 {
     public class UploadController : Controller
     {
-        private Iapp4 repo4;
-        public UploadController(Iapp4 i4)
+        private ISongUploadRepository repo4;
+        public UploadController(ISongUploadRepository i4)
         {
             repo4 = i4;
         }

@@ -3,7 +3,7 @@ using System.Web;
 
 namespace MRDBmvc.Models
 {
-    public class ContactRepository : IAPP2
+    public class ContactRepository : IContactRepository
     {
       public  void saveContact(contacttable std)
         {

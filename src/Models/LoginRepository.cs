@@ -4,7 +4,7 @@ using System.Web.Helpers;
 
 namespace MRDBmvc.Models
 {
-    public class LoginRepository : IAPP1
+    public class LoginRepository : ILoginRepository
     {
 
         public int saveLogin(registertable std)

@@ -6,7 +6,7 @@ using System.Web;
 
 namespace MRDBmvc.Models
 {
-    public class SongRepository : IAPP3
+    public class SongRepository : ISongRepository
     {
         public List<song> search(song std)
         {

@@ -3,7 +3,7 @@ using System.Web;
 
 namespace MRDBmvc.Models
 {
-    public class SongUploadRepository : Iapp4
+    public class SongUploadRepository : ISongUploadRepository
     {
         public void save4(song std)
         {

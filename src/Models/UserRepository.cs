@@ -7,7 +7,7 @@ using System.Web.Helpers;
 
 namespace MRDBmvc.Models
 {
-    public class UserRepository : IAPP
+    public class UserRepository : IUserRepository
     {
         public int RegisterUser(registertable std)
         {

@@ -3,7 +3,7 @@ using System.Web;
 
 namespace MRDBmvc.Models
 {
-    public interface IAPP3
+    public interface ISongRepository
     {
         List<song> search(song obj);
         string save2(string x);

@@ -2,7 +2,7 @@ using System.Web;
 
 namespace MRDBmvc.Models
 {
-    public  interface Iapp4
+    public  interface ISongUploadRepository
     {
         void save4(song std);
     }

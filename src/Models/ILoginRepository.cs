@@ -3,7 +3,7 @@ using System.Web;
 
 namespace MRDBmvc.Models
 {
-    public interface IAPP1
+    public interface ILoginRepository
     {
         int saveLogin(registertable obj);
     }

@@ -2,7 +2,7 @@ using System.Web;
 
 namespace MRDBmvc.Models
 {
-    public interface IAPP2
+    public interface IContactRepository
     {
 
        void saveContact(contacttable obj);

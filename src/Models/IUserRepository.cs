@@ -2,7 +2,7 @@ using System.Web;
 
 namespace MRDBmvc.Models
 {
-    public interface IAPP
+    public interface IUserRepository
     {
         int RegisterUser(registertable obj);
         int save1(registertable obj);
