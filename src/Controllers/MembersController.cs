@@ -35,13 +35,13 @@ namespace MRDBmvc.Controllers
 
         public JsonResult GetLikes(string song)
         {
-            string x = repo3.save2(song);
+            string x = repo3.saveLike(song);
             return Json(x, JsonRequestBehavior.AllowGet);
         }
 
         public JsonResult GetDislikes(string song)
         {
-            string y = repo3.save3(song);
+            string y = repo3.saveDislike(song);
             return Json(y, JsonRequestBehavior.AllowGet);
         }
     }

@@ -38,7 +38,7 @@ namespace MRDBmvc.Controllers
         public JsonResult GetStudent(registertable std)
         {
            
-                int x = repo.save1(std);
+                int x = repo.checkUsername(std);
                 string y = "";
                 if (x == 0)
                 {

@@ -59,7 +59,7 @@ namespace MRDBmvc.Controllers
                             s1.artist = s;
                         s1.likes = "0";
                         s1.dislikes = "0";
-                        repo4.save4(s1);
+                        repo4.saveSong(s1);
 
                     ViewBag.Message = "Song uploaded successfully!! ";
                     }

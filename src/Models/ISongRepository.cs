@@ -6,8 +6,8 @@ namespace MRDBmvc.Models
     public interface ISongRepository
     {
         List<song> search(song obj);
-        string save2(string x);
-        string save3(string y);
+        string saveLike(string song);
+        string saveDislike(string song);
 
 
     }

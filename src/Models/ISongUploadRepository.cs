@@ -4,6 +4,6 @@ namespace MRDBmvc.Models
 {
     public  interface ISongUploadRepository
     {
-        void save4(song std);
+        void saveSong(song std);
     }
 }

@@ -5,6 +5,6 @@ namespace MRDBmvc.Models
     public interface IUserRepository
     {
         int RegisterUser(registertable obj);
-        int save1(registertable obj);
+        int checkUsername(registertable obj);
     }
 }

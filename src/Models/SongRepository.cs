@@ -19,7 +19,7 @@ namespace MRDBmvc.Models
             }
         }
 
-        public string save2(string song)
+        public string saveLike(string song)
         {
             using (Database1Entities17 context = new Database1Entities17())
             {
@@ -51,7 +51,7 @@ namespace MRDBmvc.Models
         }
 
 
-        public string save3(string song)
+        public string saveDislike(string song)
         {
             using (Database1Entities17 context = new Database1Entities17())
             {

@@ -5,7 +5,7 @@ namespace MRDBmvc.Models
 {
     public class SongUploadRepository : ISongUploadRepository
     {
-        public void save4(song std)
+        public void saveSong(song std)
         {
             using (Database1Entities17 context = new Database1Entities17())
             {

@@ -39,7 +39,7 @@ namespace MRDBmvc.Models
             }
         }
 
-        public int save1(registertable std)
+        public int checkUsername(registertable std)
         {
             using (Database1Entities14 context = new Database1Entities14())
             {
