@@ -9,16 +9,16 @@ namespace MRDBmvc.Controllers
 {
     public class ContactController : Controller
     {
-        private IContactRepository repo2;
-        public ContactController(IContactRepository o2)
+        private IContactRepository repo;
+        public ContactController(IContactRepository repository)
         {
-            repo2 = o2;
+            repo = repository;
         }
 
         [HttpPost]
         public ActionResult SubmitContact(contacttable std)
         {
-            repo2.saveContact(std);
+            repo.saveContact(std);
             return RedirectToAction("contact", "Contact");
         }
 

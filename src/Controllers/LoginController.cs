@@ -10,16 +10,16 @@ namespace MRDBmvc.Controllers
 {
     public class LoginController : Controller
     {
-        private ILoginRepository repo1;
-        public LoginController(ILoginRepository o1)
+        private ILoginRepository repo;
+        public LoginController(ILoginRepository repository)
         {
-            repo1 = o1;
+            repo = repository;
         }
 
         [HttpPost]
         public ActionResult login(registertable std)
         {
-            int a = repo1.saveLogin(std);
+            int a = repo.saveLogin(std);
             if (a == 1)
             {
                 Session["key"] = std.username;

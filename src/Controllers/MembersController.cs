@@ -12,17 +12,17 @@ namespace MRDBmvc.Controllers
 {
     public class MembersController : Controller
     {
-        private ISongRepository repo3;
-        public MembersController(ISongRepository o3)
+        private ISongRepository repo;
+        public MembersController(ISongRepository repository)
         {
-            repo3 = o3;
+            repo = repository;
         }
 
 
         [HttpGet]
         public ActionResult members(song std, int? page)
         {
-            List<MRDBmvc.Models.song> song = repo3.search(std);
+            List<MRDBmvc.Models.song> song = repo.search(std);
             if (song.Count() > 0)
             {
 
@@ -35,13 +35,13 @@ namespace MRDBmvc.Controllers
 
         public JsonResult GetLikes(string song)
         {
-            string x = repo3.saveLike(song);
+            string x = repo.saveLike(song);
             return Json(x, JsonRequestBehavior.AllowGet);
         }
 
         public JsonResult GetDislikes(string song)
         {
-            string y = repo3.saveDislike(song);
+            string y = repo.saveDislike(song);
             return Json(y, JsonRequestBehavior.AllowGet);
         }
     }

@@ -10,9 +10,9 @@ namespace MRDBmvc.Controllers
     public class RegController : Controller
     {
         private IUserRepository repo;
-        public RegController(IUserRepository i)
+        public RegController(IUserRepository repository)
         {
-            repo = i;
+            repo = repository;
         }
         [HttpPost]
         public ActionResult reg(registertable std)

@@ -12,10 +12,10 @@ namespace MRDBmvc.Controllers
 {
     public class UploadController : Controller
     {
-        private ISongUploadRepository repo4;
-        public UploadController(ISongUploadRepository i4)
+        private ISongUploadRepository repo;
+        public UploadController(ISongUploadRepository repository)
         {
-            repo4 = i4;
+            repo = repository;
         }
 
 
@@ -59,7 +59,7 @@ namespace MRDBmvc.Controllers
                             s1.artist = s;
                         s1.likes = "0";
                         s1.dislikes = "0";
-                        repo4.saveSong(s1);
+                        repo.saveSong(s1);
 
                     ViewBag.Message = "Song uploaded successfully!! ";
                     }
