@@ -26,8 +26,7 @@ namespace MRDBmvc.Controllers
             if (song.Count() > 0)
             {
 
-                List<MRDBmvc.Models.song> list = song.ToList();
-                return View(list.ToPagedList(page ?? 1, 3));
+                return View(song.ToPagedList(page ?? 1, 3));
 
             }
             return RedirectToAction("noresults", "Noresults");

@@ -49,8 +49,7 @@ namespace MRDBmvc.Controllers
                     else
                     {
                         file.SaveAs(Server.MapPath(path));
-                        string[] arr = new string[] { };
-                        arr=fileName.Split('.');
+                        string[] arr = fileName.Split('.');
                         s1.name = string.Join(".", arr, 0, arr.Length - 1);
 
                         if (s == null || s == "")
@@ -66,7 +65,7 @@ namespace MRDBmvc.Controllers
                     }
                 catch (Exception ex)
                 {
-                    ViewBag.Message = "ERROR:" + ex.Message.ToString();
+                    ViewBag.Message = "ERROR:" + ex.Message;
 
                 }
             }

@@ -26,15 +26,13 @@ namespace MRDBmvc.Models
                 IQueryable<MRDBmvc.Models.song> query = from y in context.songs select y;
                 
                 List<MRDBmvc.Models.song> list = query.ToList();
-                string exists = "";
                 string s = "";
                 int i = 0;
                 foreach (MRDBmvc.Models.song y in list)
                 {
                     if (y.name == song)
                     {
-                       exists = y.likes;
-                        i = Convert.ToInt32(exists);
+                        i = Convert.ToInt32(y.likes);
                         i++;
                        s = i.ToString();
                         y.likes = s;
@@ -58,15 +56,13 @@ namespace MRDBmvc.Models
                 IQueryable<MRDBmvc.Models.song> query = from y in context.songs select y;
 
                 List<MRDBmvc.Models.song> list = query.ToList();
-                string exists = "";
                 string s = "";
                 int i = 0;
                 foreach (MRDBmvc.Models.song y in list)
                 {
                     if (y.name == song)
                     {
-                        exists = y.dislikes;
-                        i = Convert.ToInt32(exists);
+                        i = Convert.ToInt32(y.dislikes);
                         i++;
                         s = i.ToString();
                         y.dislikes = s;
