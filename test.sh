@@ -18,39 +18,39 @@ T=$(mktemp -d)
 head -c 5000 /dev/urandom > "$T/Tune.mp3"; cp "$T/Tune.mp3" "$T/Tango.mp3"; cp "$T/Tune.mp3" "$T/Waltz.mp3"; cp "$T/Tune.mp3" "$T/Trot.mp3"; echo text > "$T/notes.txt"
 
 home=$(curl -s $B/)
-check "J1 home page forms" "$(has "$home" 'id="login"')$(has "$home" 'action="/Login/login"')$(has "$home" 'action="/Reg/reg"')$(has "$home" '/Contact/contact')"
+check "home page forms" "$(has "$home" 'id="login"')$(has "$home" 'action="/Login/login"')$(has "$home" 'action="/Reg/reg"')$(has "$home" '/Contact/contact')"
 
 cp "$T/Tune.mp3" "$SITE/Songs/Put.mp3"
-check "J10 download" "$(curl -s -D "$T/h" $B/Home/download?file=Put.mp3 | cmp -s - "$T/Tune.mp3" && grep -q audio/mpeg "$T/h" && echo yes)"
-check "J10 unknown file" "$([ "$(curl -s -o /dev/null -w '%{http_code}' $B/Home/download?file=none.mp3)" != 200 ] && echo yes)"
+check "download" "$(curl -s -D "$T/h" $B/Home/download?file=Put.mp3 | cmp -s - "$T/Tune.mp3" && grep -q audio/mpeg "$T/h" && echo yes)"
+check "download unknown file" "$([ "$(curl -s -o /dev/null -w '%{http_code}' $B/Home/download?file=none.mp3)" != 200 ] && echo yes)"
 
-check "J2 register" "$(has "$(curl -s -d 'username=ann&password=pw' $B/Reg/reg)" 'Welcome, ann')$([ "$(db 'select password from registertables')" != pw ] || echo no)"
-check "J2 taken name" "$(has "$(curl -s -i -d 'username=ann&password=x' $B/Reg/reg)" 'Location: /Regerror/regerror')"
-check "J3 username check" "$(has "$(curl -s "$B/Reg/GetStudent?username=ann")" '"Not Available!"')$(has "$(curl -s "$B/Reg/GetStudent?username=bo")" '"Available!"')"
-check "J4 log in" "$(has "$(curl -s -i -c "$T/c" -d 'username=ann&password=pw' $B/Login/login)" 'Location: /Reg/reg')"
-check "J4 wrong password" "$(has "$(curl -s -i -d 'username=ann&password=x' $B/Login/login)" 'Location: /Logerror/logerror')"
-check "J5 log out" "$(has "$(curl -s -i $B/Logout/logout)" 'Location: /Home/Index/#login')"
+check "register" "$(has "$(curl -s -d 'username=ann&password=pw' $B/Reg/reg)" 'Welcome, ann')$([ "$(db 'select password from registertables')" != pw ] || echo no)"
+check "taken name" "$(has "$(curl -s -i -d 'username=ann&password=x' $B/Reg/reg)" 'Location: /Regerror/regerror')"
+check "username check" "$(has "$(curl -s "$B/Reg/GetStudent?username=ann")" '"Not Available!"')$(has "$(curl -s "$B/Reg/GetStudent?username=bo")" '"Available!"')"
+check "log in" "$(has "$(curl -s -i -c "$T/c" -d 'username=ann&password=pw' $B/Login/login)" 'Location: /Reg/reg')"
+check "wrong password" "$(has "$(curl -s -i -d 'username=ann&password=x' $B/Login/login)" 'Location: /Logerror/logerror')"
+check "log out" "$(has "$(curl -s -i $B/Logout/logout)" 'Location: /Home/Index/#login')"
 
-check "J6 contact form" "$(has "$(curl -s $B/Contact/contact)" 'action="/Contact/SubmitContact"')"
+check "contact form" "$(has "$(curl -s $B/Contact/contact)" 'action="/Contact/SubmitContact"')"
 curl -s -d 'name=Ann&email=a@b.c&message=Hello there' $B/Contact/SubmitContact > /dev/null
-check "J6 contact stored" "$(has "$(db 'select name, email, message from contacttables')" 'Ann|a@b.c|Hello there')"
+check "contact stored" "$(has "$(db 'select name, email, message from contacttables')" 'Ann|a@b.c|Hello there')"
 
 upload() { curl -s -b "$T/c" -F "file=@$T/$1" -F "ss=$2" $B/Upload/Index; }
-check "J9 upload" "$(has "$(upload Tune.mp3 Tom)" 'Song uploaded successfully')"
+check "upload" "$(has "$(upload Tune.mp3 Tom)" 'Song uploaded successfully')"
 upload Tango.mp3 > /dev/null; upload Waltz.mp3 Tim > /dev/null; upload Trot.mp3 > /dev/null
-check "J9 song rows" "$([ "$(db "select name, artist, likes, dislikes from songs where id < 3")" = $'Tune|Tom|0|0\nTango|Not Mentioned|0|0' ] && echo yes)"
-check "J9 only mp3" "$(has "$(upload notes.txt)" 'Only .mp3 extension files are allowed!!')$([ ! -e "$SITE/Songs/notes.txt" ] && echo yes)"
-check "J9 no file" "$(has "$(curl -s -b "$T/c" -X POST $B/Upload/Index)" 'You have not specified a file.')"
-check "J9 needs login" "$(has "$(curl -s -i -F "file=@$T/Tune.mp3" $B/Upload/Index)" 'Location: /Home/Index/#login')"
+check "song rows" "$([ "$(db "select name, artist, likes, dislikes from songs where id < 3")" = $'Tune|Tom|0|0\nTango|Not Mentioned|0|0' ] && echo yes)"
+check "upload only mp3" "$(has "$(upload notes.txt)" 'Only .mp3 extension files are allowed!!')$([ ! -e "$SITE/Songs/notes.txt" ] && echo yes)"
+check "upload no file" "$(has "$(curl -s -b "$T/c" -X POST $B/Upload/Index)" 'You have not specified a file.')"
+check "upload needs login" "$(has "$(curl -s -i -F "file=@$T/Tune.mp3" $B/Upload/Index)" 'Location: /Home/Index/#login')"
 
 page1=$(curl -s "$B/Members/members?name=t")
-check "J7 search page 1" "$([ "$(grep -c '<button data-song=.*GetLikes' <<< "$page1")" = 3 ] && has "$page1" 'name=t&amp;page=2')"
-check "J7 search page 2" "$([ "$(curl -s "$B/Members/members?name=t&page=2" | grep -c 'GetLikes')" = 1 ] && echo yes)"
-check "J7 no match" "$(has "$(curl -s -i "$B/Members/members?name=zz")" 'Location: /Noresults/noresults')$(has "$(curl -s -i "$B/Members/members?name=")" 'Location: /Noresults/noresults')"
+check "search page 1" "$([ "$(grep -c '<button data-song=.*GetLikes' <<< "$page1")" = 3 ] && has "$page1" 'name=t&amp;page=2')"
+check "search page 2" "$([ "$(curl -s "$B/Members/members?name=t&page=2" | grep -c 'GetLikes')" = 1 ] && echo yes)"
+check "no match" "$(has "$(curl -s -i "$B/Members/members?name=zz")" 'Location: /Noresults/noresults')$(has "$(curl -s -i "$B/Members/members?name=")" 'Location: /Noresults/noresults')"
 link=$(grep -o '/Home/download?file=Waltz.mp3' <<< "$(curl -s "$B/Members/members?name=Tim")")
-check "J9 uploaded song downloads" "$(curl -s "$B$link" | cmp -s - "$T/Waltz.mp3" && echo yes)"
+check "uploaded song downloads" "$(curl -s "$B$link" | cmp -s - "$T/Waltz.mp3" && echo yes)"
 
-check "J8 like" "$([ "$(curl -s "$B/Members/GetLikes?song=Tango")$(curl -s "$B/Members/GetLikes?song=Tango")$(curl -s "$B/Members/GetDislikes?song=Tango")" = '"1""2""1"' ] && [ "$(db "select likes, dislikes from songs where name = 'Tango'")" = '2|1' ] && echo yes)"
+check "like and dislike" "$([ "$(curl -s "$B/Members/GetLikes?song=Tango")$(curl -s "$B/Members/GetLikes?song=Tango")$(curl -s "$B/Members/GetDislikes?song=Tango")" = '"1""2""1"' ] && [ "$(db "select likes, dislikes from songs where name = 'Tango'")" = '2|1' ] && echo yes)"
 rm -rf "$T"
 echo "$pass passed, $fail failed"
 [ $fail = 0 ]
